@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Starts PostgreSQL, gives this OS user a role, creates both databases and loads their schema; safe to run again.
+set -e
+cd "$(dirname "$0")"
+pg_ctlcluster 15 main status >/dev/null || pg_ctlcluster 15 main start
+found() { runuser -u postgres -- psql -tA -v v="$2" <<<"SELECT 1 FROM $1 = :'v'" | grep -q 1; }
+me=$(id -un)
+found "pg_roles WHERE rolname" "$me" || runuser -u postgres -- createuser --createdb "$me"
+for db in MyOrdersDB MyPersonnelDB; do
+	found "pg_database WHERE datname" "$db" || createdb "$db"
+	psql -d "$db" -q -v ON_ERROR_STOP=1 -f "$db.sql"
+done
