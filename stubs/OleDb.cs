@@ -7,7 +7,7 @@ using Npgsql;
 
 namespace System.Data.OleDb
 {
-	public class OleDbConnection
+	public class OleDbConnection : IDisposable
 	{
 		internal NpgsqlConnection Connection;
 
@@ -20,6 +20,8 @@ namespace System.Data.OleDb
 		public void Open() { Connection.Open(); }
 
 		public void Close() { Connection.Close(); }
+
+		public void Dispose() { Connection.Dispose(); }
 	}
 
 	public class OleDbDataAdapter
