@@ -1,5 +1,5 @@
-#:project 001_FenriBexOrders
-#:project 002_FenriBexPersonnel
+#:project FenriBex.Orders
+#:project FenriBex.Personnel
 // Does COM+'s part for one call: creates the component, calls it inside a TransactionScope and completes the
 // scope when the call returns; a call that throws leaves the scope uncompleted, so its insert rolls back.
 // dotnet run example.cs -- orders NAME JOBTYPE [fail] | payroll NAME ADDRESS JOBTYPE [fail]
